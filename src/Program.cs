@@ -68,9 +68,7 @@ namespace Welletec.Cloud.UI.Mac
 
 			var applicationSupportPath = NSSearchPath.GetDirectories(NSSearchPathDirectory.ApplicationSupportDirectory, NSSearchPathDomain.User, true).FirstOrDefault();
 			var cachesPath = NSSearchPath.GetDirectories(NSSearchPathDirectory.CachesDirectory, NSSearchPathDomain.User, true).FirstOrDefault();
-			// With no Library folder, this yields the relative path "WebKit", so the product
-			// folder would be resolved against the working directory.
-			var webKitCachesPath = Path.Combine(NSSearchPath.GetDirectories(NSSearchPathDirectory.LibraryDirectory, NSSearchPathDomain.User, true).FirstOrDefault() ?? string.Empty, "WebKit");
+			var webKitCachesPath = NSSearchPath.GetDirectories(NSSearchPathDirectory.LibraryDirectory, NSSearchPathDomain.User, true).Select(library => Path.Combine(library, "WebKit")).FirstOrDefault();
 
 			var product = ClientInfo.ProductIdentifier;
 

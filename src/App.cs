@@ -1,0 +1,8 @@
+using Avalonia;
+
+namespace Welletec.Cloud.UI.Shared
+{
+	public class App : Application
+	{
+	}
+}
